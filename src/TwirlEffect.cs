@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Displacement/Twirl")]
+public class TwirlEffect : ImageEffectBase
+{
+	public Vector2 radius = new Vector2(0.3f, 0.3f);
+	public float angle = 50;
+	public Vector2 center = new Vector2(0.5f, 0.5f);
+
+	/// <summary>
+	/// Angle, center and radius go to RenderDistortion as set, with no clamping.
+	/// </summary>
+	void OnRenderImage (RenderTexture source, RenderTexture destination) {	
+        ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+	}
+}
