@@ -26,7 +26,7 @@ public class DeliveryLevel : MonoBehaviour {
 	public Transform target;
 	public  GameObject[] dropTargt;
 	public Transform pos;
-	GameTimer timer;
+	time timer;
 	private VehicleControl VC;
 	public float speed;
 
@@ -42,7 +42,7 @@ public class DeliveryLevel : MonoBehaviour {
 	void Start () {
 		audio = GetComponent<AudioSource>();
 		VC = FindObjectOfType (typeof(VehicleControl)) as VehicleControl;
-		timer=FindObjectOfType(typeof(GameTimer)) as GameTimer;
+		timer=FindObjectOfType(typeof(time)) as time;
 		partical.SetActive (false);
 		// The balance is read once here. Update then writes this start value plus the level score
 		// on every frame after drop. Because of that the payout is added only once: 200 + 60 stays

@@ -8,7 +8,7 @@ public class Taxi : MonoBehaviour {
 	public GameObject[] Passengers;
 	public GameObject[] DropLocation;
 	public int drop;
-	GameTimer t;
+	time t;
 	public GameObject[] policecarway;
 	public GameObject policecar;
 	arrow aro;
@@ -21,7 +21,7 @@ public class Taxi : MonoBehaviour {
 		passenger=FindObjectOfType(typeof(Pickpassenger)) as Pickpassenger;
 		fail=fail.GetComponent<Canvas>();
 		fail.enabled=false;
-		t=FindObjectOfType(typeof(GameTimer)) as GameTimer;
+		t=FindObjectOfType(typeof(time)) as time;
 		// Everything is hidden first so only the level's passenger stays active. Passengers and
 		// DropLocation need at least 23 entries each, or this throws.
 		for (int i=0; i<=22; i++) {

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class arrow : MonoBehaviour {
 
-	private An anObj;
+	private DeliveryLevel anObj;
 
 	//arrow Location
 	public GameObject arowLoc;
@@ -53,7 +53,7 @@ public class arrow : MonoBehaviour {
 	void Start () {
 		 
 		// anObj is looked up but never read in this class.
-		anObj = FindObjectOfType(typeof(An)) as An;
+		anObj = FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
 		taxi = FindObjectOfType(typeof(Taxi)) as Taxi;
 
 

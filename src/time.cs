@@ -33,7 +33,7 @@ public class time : MonoBehaviour {
 	//link VehicleControl class on VehicleControl.cs
 	private VehicleControl VC;
 	// link An class on An.cs
-	private An AnObj;
+	private DeliveryLevel AnObj;
 	
 	
 	void Start (){
@@ -48,7 +48,7 @@ public class time : MonoBehaviour {
 		pop=FindObjectOfType(typeof(Popwindows)) as Popwindows;
 		arow=FindObjectOfType(typeof(arrow)) as arrow;
 		
-		AnObj= FindObjectOfType(typeof(An)) as An;
+		AnObj= FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
 		
 		
 		//set initial bar length
