@@ -75,6 +75,10 @@ public class time : MonoBehaviour {
 				
 				//count down
 				myTimer-=Time.deltaTime/2f;
+				
+				//whole units left, saved as the level score
+				remaningTime=(int)myTimer;
+				PlayerPrefs.SetInt("levelScore"+MadLevelManager.MadLevel.arguments,remaningTime);
 			}
 		}
 		
