@@ -113,8 +113,10 @@ namespace UnityEngine
 		public static bool Contact (GameObject a, GameObject b, bool trigger) {
 			if (!a.activeSelf || !b.activeSelf)
 				return false;
-			a.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? new Collider(b) : (object)new Collision(b));
-			b.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? new Collider(a) : (object)new Collision(a));
+			System.Action<GameObject, GameObject> touch = (self, other) =>
+				self.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? new Collider(other) : (object)new Collision(other));
+			touch(a, b);
+			touch(b, a);
 			return true;
 		}
 
@@ -521,12 +523,14 @@ namespace UnityEngine
 
 	public static class Resources
 	{
+		static readonly string folder = Path.Combine(System.AppContext.BaseDirectory, "Resources");
+		static readonly string[] names = Directory.Exists(folder) ? Directory.GetFiles(folder).Select(Path.GetFileNameWithoutExtension).ToArray() : new string[0];
+
 		/// <summary>
-		/// The texture of that name in the game's Resources folder, else null.
+		/// The texture of that name in the game's Resources folder, read once, else null.
 		/// </summary>
 		public static Object Load (string path) {
-			var folder = Path.Combine(System.AppContext.BaseDirectory, "Resources");
-			return Directory.Exists(folder) && Directory.EnumerateFiles(folder, path + ".*").Any() ? new Texture { name = path } : null;
+			return names.Contains(path) ? new Texture { name = path } : null;
 		}
 	}
 
