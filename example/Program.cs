@@ -39,7 +39,7 @@ public class Scene
 	public SetCarLocation location;
 
 	/// <summary>
-	/// Loads the level as the level select does and builds its scene; null for a name that is no
+	/// Loads the level as the level select does and, the load done, builds its scene; null for a name that is no
 	/// taxi level or parking stage of the configuration.
 	/// </summary>
 	public static Scene Load (string levelName) {
@@ -50,6 +50,7 @@ public class Scene
 			return null;
 		Engine.scenes.AddRange(MadLevel.activeConfiguration.levels.Select(l => l.sceneName).Distinct());
 		MadLevel.LoadLevelByName(levelName);
+		Engine.Frame();
 		Application.loadedLevel = Engine.scenes.IndexOf(level.sceneName);
 		return new Scene();
 	}
@@ -314,7 +315,7 @@ public class Scene
 				Console.WriteLine("Unknown step " + step);
 				return 2;
 			}
-			Console.WriteLine(scene.Describe());
+			Console.WriteLine(UnityEngine.Object.FindObjectOfType(typeof(Popwindows)) ? scene.Describe() : "  the scene is unloaded | time scale " + Units(Time.timeScale));
 		}
 		return 0;
 	}

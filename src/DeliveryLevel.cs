@@ -202,7 +202,8 @@ public class DeliveryLevel : MonoBehaviour {
 						// repeats every frame.
 						transform.LookAt (pos);
 						transform.position = Vector3.MoveTowards(transform.position, pos.position, step);
-						StartCoroutine(WaitForAnimation());
+						// Started on the first frame of the drop only, as the camera snap below.
+						if(!setPosition) StartCoroutine(WaitForAnimation());
 						
 						VC.rotCamera.enabled=true;
 						VC.mainCamera.enabled=false;

@@ -110,6 +110,8 @@ public class Parking : MonoBehaviour {
             if (GUILayout.Button(Resources.Load("restart") as Texture))
             {
                 Application.LoadLevel("LoadingScene");
+                // The load unloads this object and its coroutines, so it is kept through it.
+                DontDestroyOnLoad(gameObject);
                 
                 // WaitForSeconds counts scaled time, so timeScale has to be set back to 1 here.
                 // While it stays 0 the wait never ends.
@@ -125,6 +127,7 @@ public class Parking : MonoBehaviour {
             {
                 showMenu = false;
                 Application.LoadLevel("MainMenu");
+                Time.timeScale = 1f;
                 
                 
             }
@@ -151,6 +154,7 @@ public class Parking : MonoBehaviour {
                 // Marks the stage as won, so WaitForAnimation moves forward in the level group
                 // instead of returning to level select.
                 completed =true;
+                DontDestroyOnLoad(gameObject);
                 StartCoroutine(WaitForAnimation());
                 Time.timeScale = 1f;
                 winMenu = false;
@@ -159,8 +163,9 @@ public class Parking : MonoBehaviour {
             }
             if (GUILayout.Button(Resources.Load("back") as Texture))
             {
-                showMenu = false;
+                winMenu = false;
                 Application.LoadLevel("MainMenu");
+                Time.timeScale = 1f;
                 
                 
             }
@@ -572,7 +577,8 @@ public class Parking : MonoBehaviour {
     /// <summary>
     /// Waits 2 seconds of scaled time. A won stage then moves forward: a MAD Level Manager
     /// extension continuation first, then the next Level in the group, otherwise level select. Any
-    /// other case goes straight back to level select.
+    /// other case goes straight back to level select. The object, kept through the LoadingScene load,
+    /// then goes.
     /// </summary>
     IEnumerator WaitForAnimation()
     {
@@ -594,6 +600,7 @@ public class Parking : MonoBehaviour {
         }
         else 
             LoadLevelSelectScreen();
+        Destroy(gameObject);
     }
     /// <summary>
     /// Prefers a level named MainLevel in the active configuration. Otherwise it loads the

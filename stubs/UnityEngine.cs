@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (namespaces UnityEngine and UnityEngine.UI), not the engine itself:
 // live GameObjects with components, the frame loop that a host drives (Engine), contacts, OnGUI
 // passes with clicks, PlayerPrefs in memory, and the members that src/ calls of the rest. It is no
-// renderer, physics or UI system: a blit, a scene load, a URL and a quit are printed.
+// renderer, physics or UI system: a blit, a scene load, a URL and a quit are printed; a scene load
+// unloads the scene's objects at the end of the frame.
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +39,7 @@ namespace UnityEngine
 		internal static double time;
 		internal static readonly List<System.Action> windows = new List<System.Action>();
 		static string click;
+		internal static bool unload;
 
 		public static void Reset () {
 			components.Clear();
@@ -47,6 +49,7 @@ namespace UnityEngine
 			drawn.Clear();
 			PlayerPrefs.values.Clear();
 			click = null;
+			unload = false;
 			time = 0;
 			Time.timeScale = 1;
 			Application.platform = RuntimePlatform.LinuxPlayer;
@@ -88,6 +91,8 @@ namespace UnityEngine
 				windows.Clear();
 			}
 			click = null;
+			components.RemoveAll(c => c.gameObject.destroyed || unload && !c.gameObject.kept);
+			unload = false;
 		}
 
 		static IEnumerable<MonoBehaviour> Live (bool started) {
@@ -157,6 +162,20 @@ namespace UnityEngine
 			return !ReferenceEquals(o, null);
 		}
 
+		/// <summary>
+		/// The object stays when a scene load unloads the others.
+		/// </summary>
+		public static void DontDestroyOnLoad (Object target) {
+			((GameObject)target).kept = true;
+		}
+
+		/// <summary>
+		/// The object goes at the end of the frame.
+		/// </summary>
+		public static void Destroy (Object target) {
+			((GameObject)target).destroyed = true;
+		}
+
 		public static Object FindObjectOfType (System.Type type) {
 			return Engine.components.FirstOrDefault(c => c.gameObject.activeSelf && type.IsInstanceOfType(c));
 		}
@@ -168,6 +187,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
+		internal bool kept, destroyed;
 
 		public GameObject (string name) {
 			this.name = name;
@@ -383,16 +403,18 @@ namespace UnityEngine
 		public static RuntimePlatform platform;
 		public static bool isEditor;
 		/// <summary>
-		/// The scene that the host has loaded; a LoadLevel is only asked for.
+		/// The scene that the host has loaded; a LoadLevel only unloads the scene's objects.
 		/// </summary>
 		public static int loadedLevel;
 
 		public static void LoadLevel (string name) {
 			Engine.Print("LoadLevel \"" + name + "\"");
+			Engine.unload = true;
 		}
 
 		public static void LoadLevel (int index) {
 			Engine.Print("LoadLevel " + index + (index >= 0 && index < Engine.scenes.Count ? " (\"" + Engine.scenes[index] + "\")" : ""));
+			Engine.unload = true;
 		}
 
 		public static void Quit () {

@@ -73,13 +73,22 @@ public class ParkingAndScreenTests
 		s.Then("wait:2");
 		Assert.Equal("C2", MadLevel.arguments);
 		Assert.Equal("LoadLevel \"Parking\"", Steps.LastAsked());
+		s.Then("wait:1");
+		Assert.Null(Object.FindObjectOfType(typeof(Parking)));
 
 		s = Steps.Play("C1", "set:lose");
 		Assert.Equal(new[] { "Window 0 successiure!!!", "Box NoStar", "Box NoStar", "Box NoStar", "Button restart", "Button back" }, Engine.drawn);
 		s.Then("click:restart", "wait:2");
 		Assert.Equal(new[] { "LoadLevel \"LoadingScene\"", "LoadLevel \"MainLevel\"" }, Engine.log.Skip(Engine.log.Count - 2));
-		s.Then("set:lose", "click:back");
-		Assert.Equal("LoadLevel \"MainMenu\"", Steps.LastAsked());
+	}
+
+	[Fact]
+	public void P5_BackGoesToTheMainMenuWithTimeRunning () {
+		foreach (var window in new[] { "set:win", "set:lose" }) {
+			Steps.Play("C1", window, "click:back");
+			Assert.Equal("LoadLevel \"MainMenu\"", Steps.LastAsked());
+			Assert.Equal(1, Time.timeScale);
+		}
 	}
 
 	[Fact]
@@ -88,10 +97,11 @@ public class ParkingAndScreenTests
 		Assert.Equal("LoadLevel \"MainLevel\"", Steps.LastAsked());
 
 		var s = Steps.Play("C18");
-		var levels = MadLevel.activeConfiguration.levels;
-		levels.Remove(MadLevel.activeConfiguration.FindLevelByName("MainLevel"));
+		MadLevel.activeConfiguration.levels.Remove(MadLevel.activeConfiguration.FindLevelByName("MainLevel"));
 		s.Then("set:lose", "click:restart", "wait:2");
 		Assert.StartsWith("Error: ", Steps.LastAsked());
+		s = Steps.Play("C18");
+		MadLevel.activeConfiguration.levels.Remove(MadLevel.activeConfiguration.FindLevelByName("MainLevel"));
 		MadLevel.activeConfiguration.FindLevelByName("LevelScreen").groupId = MadLevel.activeConfiguration.FindGroupByName("Parking").id;
 		s.Then("set:lose", "click:restart", "wait:2");
 		Assert.Equal("LoadLevel \"LevelScreen\"", Steps.LastAsked());
@@ -127,12 +137,12 @@ public class ParkingAndScreenTests
 		var s = Steps.Play("P1", "set:menu");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(new[] { "Box City Car Traffic", "Button PLAY", "Button Level Select", "Button QUIT" }, Engine.drawn);
-		s.Then("click:PLAY");
-		Assert.Equal("LoadLevel \"MainLevel\"", Steps.LastAsked());
-		s.Then("click:Level Select");
-		Assert.Equal("LoadLevel \"LevelScreen\"", Steps.LastAsked());
 		s.Then("click:QUIT");
 		Assert.Equal("Quit", Steps.LastAsked());
+		s.Then("click:PLAY");
+		Assert.Equal("LoadLevel \"MainLevel\"", Steps.LastAsked());
+		Steps.Play("P1", "set:menu", "click:Level Select");
+		Assert.Equal("LoadLevel \"LevelScreen\"", Steps.LastAsked());
 	}
 
 	[Fact]

@@ -93,6 +93,8 @@ public class TaxiTests
 		Assert.False(s.pop.fail.enabled);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("59", s.walker.text.text);
+		s.Then("press:resume", "wait:1");
+		Assert.Equal(left + 10, s.clock.myTimer);
 	}
 
 	[Fact]
