@@ -39,8 +39,8 @@ public class Scene
 	public SetCarLocation location;
 
 	/// <summary>
-	/// Loads the level as the level select does and, the load done, builds its scene; null for a name that is no
-	/// taxi level or parking stage of the configuration.
+	/// Loads the level as the level select does and, the load done, builds its scene; null for a
+	/// name that is no taxi level or parking stage of the configuration.
 	/// </summary>
 	public static Scene Load (string levelName) {
 		Engine.Reset();
