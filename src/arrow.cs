@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class arrow : MonoBehaviour {
 
-	private DeliveryLevel anObj;
+	private DeliveryLevel deliveryLevel;
 
 	//arrow Location
 	public GameObject arowLoc;
@@ -52,8 +52,8 @@ public class arrow : MonoBehaviour {
  
 	void Start () {
 		 
-		// anObj is looked up but never read in this class.
-		anObj = FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
+		// deliveryLevel is looked up but never read in this class.
+		deliveryLevel = FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
 		taxi = FindObjectOfType(typeof(Taxi)) as Taxi;
 
 

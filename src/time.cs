@@ -32,8 +32,8 @@ public class time : MonoBehaviour {
 	
 	//link VehicleControl class on VehicleControl.cs
 	private VehicleControl VC;
-	// link An class on An.cs
-	private DeliveryLevel AnObj;
+	// link DeliveryLevel class on DeliveryLevel.cs
+	private DeliveryLevel deliveryLevel;
 	
 	
 	void Start (){
@@ -43,12 +43,12 @@ public class time : MonoBehaviour {
 		Time.timeScale = 1.0f;
 		
 		
-		//find object of VehicleControl,An, popwindowns, arrow class
+		//find object of VehicleControl,DeliveryLevel, popwindowns, arrow class
 		VC= FindObjectOfType(typeof(VehicleControl)) as VehicleControl;
 		pop=FindObjectOfType(typeof(Popwindows)) as Popwindows;
 		arow=FindObjectOfType(typeof(arrow)) as arrow;
 		
-		AnObj= FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
+		deliveryLevel= FindObjectOfType(typeof(DeliveryLevel)) as DeliveryLevel;
 		
 		
 		//set initial bar length
@@ -60,7 +60,7 @@ public class time : MonoBehaviour {
 	
 	/// <summary>
 	/// Counts at half real time: with myTimer 60 the round lasts about 120 seconds while
-	/// An.timeStop stays false.
+	/// DeliveryLevel.timeStop stays false.
 	/// </summary>
 	void  Update (){
 		
@@ -70,8 +70,8 @@ public class time : MonoBehaviour {
 		// if timer variable is more then 0
 		if(myTimer>0){
 
-			//if Touch PS number 18 stop is true, count is stoped
-			if(!AnObj.timeStop){
+			//if DeliveryLevel timeStop is true, count is stoped
+			if(!deliveryLevel.timeStop){
 				
 				//count down
 				myTimer-=Time.deltaTime/2f;
